@@ -1,0 +1,78 @@
+using System;
+
+namespace ColumnSorting
+{
+	public sealed partial class MatrixRow: global::System.Collections.Generic.IEnumerable<global::System.Double>, global::System.Collections.IEnumerable
+	{
+		public MatrixRow()
+		{
+			NullBasedArray = new global::System.Double[UpperIndex];
+		}
+		
+		static MatrixRow()
+		{
+		}
+		
+		/// <summary>
+		/// Copies all UpperIndex slots, so unused trailing slots are copied too.
+		/// </summary>
+		public MatrixRow Clone()
+		{
+			MatrixRow copy = new MatrixRow();
+			global::System.Array.Copy(NullBasedArray, copy.NullBasedArray, MatrixRow.UpperIndex);
+			return copy;
+		}
+		
+		[global::System.Runtime.CompilerServices.IndexerName("index")]
+		internal double this[int param]
+		{
+			get
+			{
+				// Subtracts 1 so index 1 maps to slot 0; index 0 or above UpperIndex throws.
+				return NullBasedArray[param - 1];
+			}
+			set
+			{
+				NullBasedArray[param - 1] = value;
+			}
+		}
+		
+		global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator()
+		{
+			return ((global::System.Collections.IEnumerable)NullBasedArray).GetEnumerator();
+		}
+
+		public global::System.Collections.Generic.IEnumerator<double> GetEnumerator()
+		{
+			return ((global::System.Collections.Generic.IEnumerable<double>)NullBasedArray).GetEnumerator();
+		}
+		
+		/// <summary>
+		/// Compares every slot up to UpperIndex, including ones never read from the file; a null
+		/// operand throws.
+		/// </summary>
+		public static bool operator==(MatrixRow a, MatrixRow b)
+		{
+			for (int index = 0; index < MatrixRow.UpperIndex; index = index + 1)
+			{
+				if (!(a.NullBasedArray[index] == b.NullBasedArray[index]))
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+		
+		public static bool operator!=(MatrixRow a, MatrixRow b)
+		{
+			for (int index = 0; index < MatrixRow.UpperIndex; index = index + 1)
+			{
+				if (!(a.NullBasedArray[index] == b.NullBasedArray[index]))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+	}
+}
