@@ -20,6 +20,13 @@ namespace ColumnSorting
 		{
 		}
 		
+		public static void Main()
+		{
+			InitializeRuntime();
+			InitializeMatrix();
+			ProcessFiles();
+		}
+		
 		/// <summary>
 		/// Expects the input file as parameter 1 and the output file as parameter 2; with fewer
 		/// than two parameters or a missing input file, only a console message is written.

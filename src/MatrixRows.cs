@@ -4,6 +4,10 @@ namespace ColumnSorting
 {
 	public sealed partial class MatrixRow: global::System.Collections.Generic.IEnumerable<global::System.Double>, global::System.Collections.IEnumerable
 	{
+		public const int UpperIndex = ColumnSorter.nmax;
+		
+		public global::System.Double[] NullBasedArray;
+		
 		public MatrixRow()
 		{
 			NullBasedArray = new global::System.Double[UpperIndex];
@@ -73,6 +77,30 @@ namespace ColumnSorting
 				}
 			}
 			return false;
+		}
+	}
+	
+	public sealed class MatrixRows
+	{
+		private MatrixRow[] NullBasedArray;
+		
+		public MatrixRows()
+		{
+			NullBasedArray = new MatrixRow[ColumnSorter.nmax];
+			for (int index = 0; index < ColumnSorter.nmax; index = index + 1)
+			{
+				NullBasedArray[index] = new MatrixRow();
+			}
+		}
+		
+		[global::System.Runtime.CompilerServices.IndexerName("index")]
+		internal MatrixRow this[int param]
+		{
+			get
+			{
+				// Index 1 is the first row, as in MatrixRow's own indexer.
+				return NullBasedArray[param - 1];
+			}
 		}
 	}
 }
