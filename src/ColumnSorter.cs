@@ -4,7 +4,7 @@ namespace ColumnSorting
 {
 	public class ColumnSorter
 	{
-		public const int nmax = (int)20;
+		public const int nmax = 20;
 		
 		public static MatrixRows Matrix; 
 		
@@ -91,9 +91,9 @@ namespace ColumnSorting
 					for (ColumnIndex = 1; ColumnIndex <= ColumnCount - 1; ColumnIndex = ColumnIndex + 1)
 					{
 						// Each value is written 6 wide with 2 decimals.
-						PABCSystem.PABCSystem.Write(TextFile, PABCSystem.PABCSystem.FormatValue(Matrix[RowIndex].NullBasedArray[ColumnIndex - 1], (int)6, (int)2));
+						PABCSystem.PABCSystem.Write(TextFile, PABCSystem.PABCSystem.FormatValue(Matrix[RowIndex].NullBasedArray[ColumnIndex - 1], 6, 2));
 					}
-					PABCSystem.PABCSystem.Writeln(TextFile, PABCSystem.PABCSystem.FormatValue(Matrix[RowIndex].NullBasedArray[ColumnCount - 1], (int)6, (int)2)); 
+					PABCSystem.PABCSystem.Writeln(TextFile, PABCSystem.PABCSystem.FormatValue(Matrix[RowIndex].NullBasedArray[ColumnCount - 1], 6, 2)); 
 				}
 				PABCSystem.PABCSystem.Writeln(TextFile); 
 				PABCSystem.PABCSystem.Writeln(TextFile); 
@@ -128,7 +128,7 @@ namespace ColumnSorting
 		/// </summary>
 		public static void InitializeMatrix()
 		{
-			if ((object)Matrix == null)
+			if (Matrix == null)
 			{
 				Matrix = new MatrixRows();
 			}

@@ -43,7 +43,7 @@ namespace ColumnSorting
 		
 		global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator()
 		{
-			return ((global::System.Collections.IEnumerable)NullBasedArray).GetEnumerator();
+			return NullBasedArray.GetEnumerator();
 		}
 
 		public global::System.Collections.Generic.IEnumerator<double> GetEnumerator()
