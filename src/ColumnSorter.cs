@@ -12,7 +12,7 @@ namespace ColumnSorting
 		
 		public static PABCSystem.Text TextFile; 
 		
-		public static bool greater;
+		public static bool AllColumnsSorted;
 		
 		public static bool IsInitialized;
 		
@@ -63,18 +63,18 @@ namespace ColumnSorting
 					PABCSystem.PABCSystem.Readln(TextFile); 
 				}
 				PABCSystem.PABCSystem.CloseFile(TextFile); 
-				greater = true; 
+				AllColumnsSorted = true; 
 				ColumnIndex = 1;
 				// Stops at the first pair where an upper value exceeds the one below it; equal
 				// neighbours count as ordered.
-				while (greater && (ColumnIndex <= ColumnCount))
+				while (AllColumnsSorted && (ColumnIndex <= ColumnCount))
 				{
 					RowIndex = 1;
-					while (greater && (RowIndex <= RowCount - 1))
+					while (AllColumnsSorted && (RowIndex <= RowCount - 1))
 					{
 						if (Matrix[RowIndex].NullBasedArray[ColumnIndex - 1] > Matrix[RowIndex + 1].NullBasedArray[ColumnIndex - 1])
 						{
-							greater = false;
+							AllColumnsSorted = false;
 						}
 						RowIndex = RowIndex + 1;
 					}
@@ -97,7 +97,7 @@ namespace ColumnSorting
 				}
 				PABCSystem.PABCSystem.Writeln(TextFile); 
 				PABCSystem.PABCSystem.Writeln(TextFile); 
-				if (greater)
+				if (AllColumnsSorted)
 				{
 					PABCSystem.PABCSystem.Writeln(TextFile, "All cols are arranged"); 
 				}
