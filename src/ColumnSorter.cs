@@ -118,8 +118,8 @@ namespace ColumnSorting
 				PABCSystem.PABCSystem.IsConsoleApplication = true;
 				PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
 				PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
-				PABCSystem_implementation______.PABCSystem_implementation______.ad();
-				PABCExtensions_implementation______.PABCExtensions_implementation______.af();
+				PABCSystem_implementation______.PABCSystem_implementation______.InitializeModule();
+				PABCExtensions_implementation______.PABCExtensions_implementation______.InitializeModule();
 			}
 		}
 		

@@ -134,7 +134,7 @@ namespace PABCSystem_implementation______
 		/// <summary>
 		/// The runtime's start-up: the members of this stand-in need none.
 		/// </summary>
-		public static void ad()
+		public static void InitializeModule()
 		{
 		}
 	}
@@ -147,7 +147,7 @@ namespace PABCExtensions_implementation______
 		/// <summary>
 		/// The extensions' start-up: the members of this stand-in need none.
 		/// </summary>
-		public static void af()
+		public static void InitializeModule()
 		{
 		}
 	}
