@@ -16,10 +16,6 @@ namespace ColumnSorting
 		
 		public static bool IsInitialized;
 		
-		public ColumnSorter()
-		{
-		}
-		
 		public static void Main()
 		{
 			InitializeRuntime();

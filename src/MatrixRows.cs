@@ -13,10 +13,6 @@ namespace ColumnSorting
 			NullBasedArray = new global::System.Double[UpperIndex];
 		}
 		
-		static MatrixRow()
-		{
-		}
-		
 		/// <summary>
 		/// Copies all UpperIndex slots, so unused trailing slots are copied too.
 		/// </summary>
